@@ -21,12 +21,12 @@ namespace NHibernateUsingApp.Controllers
         }
 
         /// <summary>
-        /// Always returns null whatever the bookId.
+        /// Genres linked to the book; empty when the book has none or does not exist.
         /// </summary>
         [HttpGet]
         public IEnumerable<GanreModel> GetByBookId(int bookId)
         {
-            return null;
+            return this._ganreService.GetAllEntities().Where(ganre => ganre.Books.Any(book => book.BookId == bookId)).Select(ganre => ganre.ToGanreModel());
         }
 
         [HttpGet]

@@ -12,7 +12,7 @@ namespace NhibernateUsingApp.DataServices.Interfaces
         /// Gets the by book identifier.
         /// </summary>
         /// <param name="bookId">The book identifier.</param>
-        /// <returns>Authors by book id or null.</returns>
+        /// <returns>Authors by book id.</returns>
         IEnumerable<AuthorBuisnessModel> GetByBookId(int bookId);
         /// <summary>
         /// Gets all books.

@@ -41,11 +41,11 @@ namespace NhibernateUsingApp.DataServices.Services
             return _authorRepository.GetAllEntities().Select(entity=>entity.ToAuthorBuisnessModel());
         }
         /// <summary>
-        /// Always returns null, so callers must handle null rather than an empty sequence.
+        /// Authors linked to the book; empty when the book has none or does not exist.
         /// </summary>
         public IEnumerable<AuthorBuisnessModel> GetByBookId(int bookId)
         {
-            return null;
+            return _authorRepository.GetAllEntities().Where(entity=>entity.Books.Any(book=>book.BookId == bookId)).Select(entity=>entity.ToAuthorBuisnessModel()).ToList();
         }
 
         /// <summary>
