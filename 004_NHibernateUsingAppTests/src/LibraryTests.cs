@@ -65,6 +65,10 @@ namespace NHibernateUsingApp.Tests
 
             Assert.True(author.AuthorId > 0);
             Assert.Equal(author.AuthorName, StoredAuthor(author.AuthorId).AuthorName);
+
+            var undated = Api<AuthorApiController>().Post(new AuthorModel { AuthorName = "Author " + Guid.NewGuid() });
+            Assert.Null(undated.DateOfBirth);
+            Assert.Null(StoredAuthor(undated.AuthorId).DateOfBirth);
         }
 
         [Fact]

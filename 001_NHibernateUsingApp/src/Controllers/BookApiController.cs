@@ -4,6 +4,7 @@ using NHibernateUsingApp.Models;
 using NHibernateUsingApp.Mapper;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
 using System.Web.Http;
 
 namespace NHibernateUsingApp.Controllers
@@ -31,8 +32,9 @@ namespace NHibernateUsingApp.Controllers
         public BookModel Post(BookModel book)
         {
             // Only the first author and first genre are used, and only their ids; extra entries
-            // and their other fields are ignored. An empty or missing list makes FirstOrDefault
-            // return null and the member access throw.
+            // and their other fields are ignored. An empty or missing list is refused as a bad request.
+            if (book.Authors?.FirstOrDefault() == null || book.Ganres?.FirstOrDefault() == null)
+                throw new HttpResponseException(HttpStatusCode.BadRequest);
             var author = _authorService.GetEntityById(book.Authors.FirstOrDefault().AuthorId);
             var ganre = _ganreService.GetEntityById(book.Ganres.FirstOrDefault().GanreId);
 
@@ -54,6 +56,8 @@ namespace NHibernateUsingApp.Controllers
         {
             // Same rule as Post: one author and one genre, looked up by id, replace whatever links
             // the book had.
+            if (book.Authors?.FirstOrDefault() == null || book.Ganres?.FirstOrDefault() == null)
+                throw new HttpResponseException(HttpStatusCode.BadRequest);
             var author = _authorService.GetEntityById(book.Authors.FirstOrDefault().AuthorId);
             var ganre = _ganreService.GetEntityById(book.Ganres.FirstOrDefault().GanreId);
 

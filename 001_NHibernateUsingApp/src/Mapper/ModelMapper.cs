@@ -88,8 +88,7 @@ namespace NHibernateUsingApp.Mapper
 
 
         /// <summary>
-        /// A null DateOfBirth is replaced by the current time, so the result never carries a
-        /// missing birth date.
+        /// A null DateOfBirth stays null: an unknown birth date is not made up.
         /// </summary>
         public static AuthorModel ToAuthorModel(this AuthorBuisnessModel from)
         {
@@ -107,7 +106,7 @@ namespace NHibernateUsingApp.Mapper
             {
                 AuthorId = from.AuthorId,
                 AuthorName = from.AuthorName,
-                DateOfBirth = from.DateOfBirth ?? DateTime.Now,
+                DateOfBirth = from.DateOfBirth,
                 Books = books
             };
 
@@ -115,8 +114,7 @@ namespace NHibernateUsingApp.Mapper
         }
 
         /// <summary>
-        /// Same DateOfBirth defaulting as ToAuthorModel: null becomes the current time before the
-        /// service sees it.
+        /// Same DateOfBirth rule as ToAuthorModel: null reaches the service as null.
         /// </summary>
         public static AuthorBuisnessModel ToAuthorBuisnessModel(this AuthorModel from)
         {
@@ -134,7 +132,7 @@ namespace NHibernateUsingApp.Mapper
             {
                 AuthorId = from.AuthorId,
                 AuthorName = from.AuthorName,
-                DateOfBirth = from.DateOfBirth ?? DateTime.Now,
+                DateOfBirth = from.DateOfBirth,
                 Books = books
             };
 
@@ -199,7 +197,7 @@ namespace NHibernateUsingApp.Mapper
             {
                 AuthorId = from.AuthorId,
                 AuthorName = from.AuthorName,
-                DateOfBirth = from.DateOfBirth ?? DateTime.Now,
+                DateOfBirth = from.DateOfBirth,
             };
 
             return model;
@@ -207,12 +205,12 @@ namespace NHibernateUsingApp.Mapper
 
         private static AuthorBuisnessModel ToAuthoBuisnessModelIgnore(this AuthorModel from)
         {
-            // DateOfBirth defaults to the current time here too.
+            // A null DateOfBirth stays null here too.
             AuthorBuisnessModel model = new AuthorBuisnessModel
             {
                 AuthorId = from.AuthorId,
                 AuthorName = from.AuthorName,
-                DateOfBirth = from.DateOfBirth ?? DateTime.Now,
+                DateOfBirth = from.DateOfBirth,
             };
 
             return model;

@@ -74,7 +74,7 @@ namespace NhibernateUsingApp.DataServices.Mapper
             {
                 AuthorId = from.AuthorId,
                 AuthorName = from.AuthorName,
-                DateOfBirth = from.DateOfBirth ?? DateTime.Now,
+                DateOfBirth = from.DateOfBirth,
                 Books = books
             };
         }
@@ -88,7 +88,7 @@ namespace NhibernateUsingApp.DataServices.Mapper
             {
                 AuthorId = from.AuthorId,
                 AuthorName = from.AuthorName,
-                DateOfBirth = from.DateOfBirth??DateTime.Now,    
+                DateOfBirth = from.DateOfBirth,
                 Books = books
             };
         }
@@ -134,14 +134,14 @@ namespace NhibernateUsingApp.DataServices.Mapper
             {
                 AuthorId = from.AuthorId,
                 AuthorName = from.AuthorName,
-                DateOfBirth = from.DateOfBirth ?? DateTime.Now
+                DateOfBirth = from.DateOfBirth
             };
         private static AuthorBuisnessModel ToAuthoBuisnessModelIgnore(this AuthorEntity from) =>
              new AuthorBuisnessModel()
             {
                 AuthorId = from.AuthorId,
                 AuthorName = from.AuthorName,
-                DateOfBirth = from.DateOfBirth ?? DateTime.Now
+                DateOfBirth = from.DateOfBirth
             };
         private static GanreBuisnessModel ToGanreBuisnessModelIgnore(this GanreEntity from) =>
              new GanreBuisnessModel()
