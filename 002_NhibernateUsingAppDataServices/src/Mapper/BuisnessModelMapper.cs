@@ -1,6 +1,5 @@
 using NhibernateUsingApp.DataServices.Models;
 using NHibernateUsingApp.DataAccess.Entities.Entities;
-using System;
 using System.Collections.Generic;
 
 namespace NhibernateUsingApp.DataServices.Mapper
