@@ -17,4 +17,4 @@ if [ -z "$($admin -tAc "SELECT 1 FROM pg_roles WHERE rolname = 'library'")" ]; t
     $admin -c "CREATE ROLE library LOGIN PASSWORD 'library'" -c "CREATE DATABASE library OWNER library"
 fi
 PGPASSWORD=library psql -h 127.0.0.1 -p 5433 -U library -d library -v ON_ERROR_STOP=1 -q \
-    -f "$here/003_NHibernateUsingAppDataAccess/src/schema.sql"
+    -f "$here/NHibernateUsingApp.DataAccess/schema.sql"

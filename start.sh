@@ -4,9 +4,9 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 bash db.sh
-dotnet build 001_NHibernateUsingApp/src/NHibernateUsingApp.csproj
+dotnet build NHibernateUsingApp/NHibernateUsingApp.csproj
 mkdir -p .run/tmp
-TMPDIR=$PWD/.run/tmp fastcgi-mono-server4 --applications=/:$PWD/001_NHibernateUsingApp/src \
+TMPDIR=$PWD/.run/tmp fastcgi-mono-server4 --applications=/:$PWD/NHibernateUsingApp \
     --socket=tcp:127.0.0.1:9000 > .run/fastcgi.log 2>&1 &
 trap "kill $!" EXIT
 nginx -c "$PWD/nginx.conf" -p "$PWD/"
