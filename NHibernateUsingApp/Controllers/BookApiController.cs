@@ -61,7 +61,7 @@ namespace NHibernateUsingApp.Controllers
             var author = _authorService.GetEntityById(book.Authors.FirstOrDefault().AuthorId);
             var ganre = _ganreService.GetEntityById(book.Ganres.FirstOrDefault().GanreId);
 
-            var createdBook = _bookService.Update(new BookBisnessModel
+            var updatedBook = _bookService.Update(new BookBisnessModel
             {
                 BookId = book.BookId,
                 Title = book.Title,
@@ -71,7 +71,7 @@ namespace NHibernateUsingApp.Controllers
                 Ganres = new List<GanreBuisnessModel>() { ganre }
             });
 
-            return createdBook.ToBookModel();
+            return updatedBook.ToBookModel();
         }
 
         /// <summary>
