@@ -39,9 +39,7 @@ namespace NHibernateUsingApp.Controllers
                                                   });
             }
 
-            var retVal = View(bookModelList);
-
-            return retVal;
+            return View(bookModelList);
         }
     }
 }

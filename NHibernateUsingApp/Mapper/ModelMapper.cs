@@ -38,15 +38,13 @@ namespace NHibernateUsingApp.Mapper
                 }
             }
 
-            BookModel model = new BookModel() { BookId = from.BookId,
-                                                Title = from.Title,
-                                                Count = from.Count,
-                                                Price = from.Price,
-                                                Authors = authors,
-                                                Ganres = ganres,
-                                              };
-
-            return model;
+            return new BookModel() { BookId = from.BookId,
+                                     Title = from.Title,
+                                     Count = from.Count,
+                                     Price = from.Price,
+                                     Authors = authors,
+                                     Ganres = ganres,
+                                   };
         }
 
         /// <summary>
@@ -54,14 +52,14 @@ namespace NHibernateUsingApp.Mapper
         /// </summary>
         public static BookBisnessModel ToBookBuisnessModel(this BookModel from)
         {
-            var authorsSerivce = new HashSet<AuthorBuisnessModel>();
-            var ganresService = new HashSet<GanreBuisnessModel>();
+            var authors = new HashSet<AuthorBuisnessModel>();
+            var ganres = new HashSet<GanreBuisnessModel>();
 
             if (from.Authors != null)
             {
                 foreach (var author in from.Authors)
                 {
-                    authorsSerivce.Add(author.ToAuthoBuisnessModelIgnore());
+                    authors.Add(author.ToAuthoBuisnessModelIgnore());
                 }
             }
 
@@ -69,21 +67,19 @@ namespace NHibernateUsingApp.Mapper
             {
                 foreach (var ganre in from.Ganres)
                 {
-                    ganresService.Add(ganre.ToGanreBuisnessModelIgnore());
+                    ganres.Add(ganre.ToGanreBuisnessModelIgnore());
                 }
             }
 
-            BookBisnessModel bookService = new BookBisnessModel
+            return new BookBisnessModel
             {
                 BookId = from.BookId,
                 Title = from.Title,
                 Count = from.Count,
                 Price = from.Price,
-                Authors = authorsSerivce,
-                Ganres = ganresService,
+                Authors = authors,
+                Ganres = ganres,
             };
-
-            return bookService;
         }
 
 
@@ -102,15 +98,13 @@ namespace NHibernateUsingApp.Mapper
                 }
             }
 
-            AuthorModel model = new AuthorModel
+            return new AuthorModel
             {
                 AuthorId = from.AuthorId,
                 AuthorName = from.AuthorName,
                 DateOfBirth = from.DateOfBirth,
                 Books = books
             };
-
-            return model;
         }
 
         /// <summary>
@@ -128,15 +122,13 @@ namespace NHibernateUsingApp.Mapper
                 }
             }
 
-            AuthorBuisnessModel model = new AuthorBuisnessModel
+            return new AuthorBuisnessModel
             {
                 AuthorId = from.AuthorId,
                 AuthorName = from.AuthorName,
                 DateOfBirth = from.DateOfBirth,
                 Books = books
             };
-
-            return model;
         }
 
 
@@ -155,14 +147,12 @@ namespace NHibernateUsingApp.Mapper
                 }
             }
 
-            GanreModel model = new GanreModel
+            return new GanreModel
             {
                 GanreId = from.GanreId,
                 Ganre = from.Ganre,
                 Books = books
             };
-
-            return model;
         }
 
         public static GanreBuisnessModel ToGanreBuisnessModel(this GanreModel from)
@@ -177,14 +167,12 @@ namespace NHibernateUsingApp.Mapper
                 }
             }
 
-            GanreBuisnessModel model = new GanreBuisnessModel
+            return new GanreBuisnessModel
             {
                 GanreId = from.GanreId,
                 Ganre = from.Ganre,
                 Books = books
             };
-
-            return model;
         }
 
 
@@ -193,51 +181,43 @@ namespace NHibernateUsingApp.Mapper
         // AuthorModel Ignore helpers
         private static AuthorModel ToAuthorModelIgnore(this AuthorBuisnessModel from)
         {
-            AuthorModel model = new AuthorModel
+            return new AuthorModel
             {
                 AuthorId = from.AuthorId,
                 AuthorName = from.AuthorName,
                 DateOfBirth = from.DateOfBirth,
             };
-
-            return model;
         }
 
         private static AuthorBuisnessModel ToAuthoBuisnessModelIgnore(this AuthorModel from)
         {
             // A null DateOfBirth stays null here too.
-            AuthorBuisnessModel model = new AuthorBuisnessModel
+            return new AuthorBuisnessModel
             {
                 AuthorId = from.AuthorId,
                 AuthorName = from.AuthorName,
                 DateOfBirth = from.DateOfBirth,
             };
-
-            return model;
         }
 
 
         // GanreModel Ignore helpers
         private static GanreBuisnessModel ToGanreBuisnessModelIgnore(this GanreModel from)
         {
-            GanreBuisnessModel model = new GanreBuisnessModel
+            return new GanreBuisnessModel
             {
                 GanreId = from.GanreId,
                 Ganre = from.Ganre,
             };
-
-            return model;
         }
 
         private static GanreModel ToGanreModelIgnore(this GanreBuisnessModel from)
         {
-            GanreModel model = new GanreModel
+            return new GanreModel
             {
                 GanreId = from.GanreId,
                 Ganre = from.Ganre,
             };
-
-            return model;
         }
 
 
@@ -245,28 +225,24 @@ namespace NHibernateUsingApp.Mapper
         private static BookModel ToBookModelIgnore(this BookBisnessModel from)
         {
             // Authors and Ganres stay null on these nested books.
-            BookModel model = new BookModel
+            return new BookModel
             {
                 BookId = from.BookId,
                 Title = from.Title,
                 Price = from.Price,
                 Count = from.Count,
             };
-
-            return model;
         }
 
         private static BookBisnessModel ToBookBuisnessModelIgnore(this BookModel from)
         {
-            BookBisnessModel model = new BookBisnessModel
+            return new BookBisnessModel
             {
                 BookId = from.BookId,
                 Title = from.Title,
                 Price = from.Price,
                 Count = from.Count,
             };
-
-            return model;
         }
     }
 }
