@@ -11,7 +11,7 @@ using Xunit;
 namespace NHibernateUsingApp.Tests
 {
     /// <summary>
-    /// The API and page jobs, with the controllers resolved as the running program resolves them,
+    /// The API and the pages, with the controllers resolved as the running program resolves them,
     /// over the PostgreSQL that db.sh starts. Each test makes its own rows.
     /// </summary>
     public class LibraryTests
